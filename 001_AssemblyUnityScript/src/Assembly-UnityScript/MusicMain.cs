@@ -1,0 +1,78 @@
+using UnityEngine;
+
+[System.Serializable]
+public class MusicMain : MonoBehaviour
+{
+public bool restart;
+public float musicNum;
+public AudioClip[] music;
+public bool noMusic;
+public bool setVolumes;
+public float volume;
+public float setVolume;
+public float timer;
+public MusicMain()
+{
+setVolumes = true;
+}
+public virtual void Awake()
+{
+DontDestroyOnLoad(gameObject);
+}
+public virtual void Start()
+{
+}
+public virtual void Update()
+{
+var other = true;timer -= Time.deltaTime;
+if(!(timer > 0))
+{
+timer = 0;
+}
+
+AudioSource audio = GetComponent<AudioSource>();
+if(restart == other)
+{
+audio.clip = music[((int)(musicNum))];
+if(!noMusic)
+{
+audio.Play();
+}
+
+restart = false;
+}
+if(Input.GetKeyUp(KeyCode.M) && !noMusic && !(timer > 0))
+{
+audio.Stop();
+Debug.Log("Stopping music");
+noMusic = true;
+timer = 0.1f;
+}
+
+if(Input.GetKeyUp(KeyCode.M) && noMusic == other && !(timer > 0))
+{
+audio.Play();
+Debug.Log("Playing Music");
+noMusic = false;
+timer = 0.1f;
+}
+}
+public virtual void changeClip(float other)
+{
+if(musicNum != other)
+{
+AudioSource audio = GetComponent<AudioSource>();
+audio.Stop();
+audio.clip = music[((int)(musicNum))];
+audio.Play();
+musicNum = other;
+restart = true;
+}
+}
+public virtual void restarts()
+{
+restart = true;
+setVolume = PlayerPrefs.GetFloat("setVolume");
+(((AudioSource) (GetComponent(typeof(AudioSource))))).volume = 1;
+}
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+[System.Serializable]
+public class MusicSub : MonoBehaviour
+{
+public float musicNum;
+public GameObject MusicMain;
+public bool restart;
+public virtual void Awake()
+{
+MusicMain = GameObject.FindWithTag("MusicMain");
+MusicMain.SendMessage("changeClip", musicNum);
+}
+public virtual void Start()
+{
+var other = true;MusicMain = GameObject.FindWithTag("MusicMain");
+MusicMain.SendMessage("changeClip", musicNum);
+if(restart == other)
+{
+MusicMain.SendMessage("restarts");
+}
+}
+public virtual void Update()
+{
+}
+}

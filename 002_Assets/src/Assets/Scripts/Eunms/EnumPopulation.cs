@@ -1,0 +1,8 @@
+public enum EnumPopulation
+{
+    extinct,
+    endangered,
+    normal,
+    large,
+    overpopulated
+}

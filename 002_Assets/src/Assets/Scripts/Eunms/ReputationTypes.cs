@@ -1,0 +1,12 @@
+public enum ReputationTypes
+{
+    Hated,
+    Hostile,
+    Unfriendly,
+    Neutral,
+    Friendly,
+    Honored,
+    Revered,
+    Exalted
+    
+}

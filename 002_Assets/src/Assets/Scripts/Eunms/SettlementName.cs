@@ -1,0 +1,6 @@
+public enum SettlementName
+{
+    City_Tovaa,
+    Village_Ashaaja,
+    Yana_Palace
+}

@@ -1,0 +1,7 @@
+public enum StateOfDay
+{
+    Morning,
+    Afternoon,
+    Evening,
+    Night
+}

@@ -1,0 +1,10 @@
+public enum Weekday
+{
+    Monday,
+    Tuesday,
+    Wednesday,
+    Thursday,
+    Friday,
+    Saturaday,
+    Sunday
+}

@@ -1,0 +1,5 @@
+public enum meridiem
+{
+    AM,
+    PM
+}
