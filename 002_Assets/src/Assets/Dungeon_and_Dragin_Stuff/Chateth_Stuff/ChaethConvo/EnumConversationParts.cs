@@ -23,21 +23,21 @@ public class EnumConversationParts
     public string loadlvl3;
 
     public bool shouldSetPrefs1;
-    public int PrefsType1;
+    public PrefsType PrefsType1;
     public string[] Name1;
     public int[] Int1;
     public float[] float1;
     public string[] String1;
 
     public bool shouldSetPrefs2;
-    public int PrefsType2;
+    public PrefsType PrefsType2;
     public string[] Name2;
     public int[] Int2;
     public float[] float2;
     public string[] String2;
 
     public bool shouldSetPrefs3;
-    public int PrefsType3;
+    public PrefsType PrefsType3;
     public string[] Name3;
     public int[] Int3;
     public float[] float3;

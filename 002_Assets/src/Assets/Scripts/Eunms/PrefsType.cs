@@ -1,0 +1,6 @@
+public enum PrefsType
+{
+    Int,
+    Float,
+    String
+}
