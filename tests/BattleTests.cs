@@ -1,0 +1,95 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// B1: the D&D battle (Battle, ClickOnBattle, Button_RacialAbility, with the character from OnClick's cc).
+public class BattleTests : HostTest
+{
+    Battle BuildBattle(BattleEnemyStats.data enemy)
+    {
+        var create = Add<OnClick>("CreateButton");
+        create.cc = true;
+        create.cc_setHP = 100;
+        create.cc_setSTR = 6;
+        create.cc_setAGI = 5;
+        create.cc_setCON = 2;
+        create.cc_setEquipAttkMod = 2;
+        create.gameObject.SendMessage("OnMouseOver");
+        PlayerPrefs.SetString("DungeonName", "Dungeon_01");
+
+        var battle = Add<Battle>("BattleSystem");
+        battle.AllEnemyStats = new[] { new BattleEnemyStats() };
+        battle.AllEnemyStats[0].EnemyStatsHolder[0] = enemy;
+        battle.plyerHPText = Add<Text>();
+        battle.enemyHPText = Add<Text>();
+        battle.plyerPPText = Add<Text>();
+        battle.plyerPP2Text = Add<Text>();
+        battle.BattleImage = Add<RawImage>("BattleImage").gameObject;
+        battle.AllEnemyObjs = new[] { Add<Text>("Goblin").gameObject };
+        battle.AllEnemyObjs[0].SetActive(false);
+        battle.AOE_EffectObj = Add<Text>().gameObject;
+        battle.death_level = "GameOver";
+        battle.plyerPowerPoints = 5;
+        battle.maximumPowerPoints = 30;
+        return battle;
+    }
+
+    static BattleEnemyStats.data Goblin(int agi = 0, int damage = 2) => new BattleEnemyStats.data
+    {
+        EnemyName = "Goblin", EnemyHP = 30, EnemyDMG = damage, AGI = agi, CON = 1,
+        plyerwinlevel = "Victory", plyerdefeatlevel = ""
+    };
+
+    Button_RacialAbility RacialButton(Battle battle, int required)
+    {
+        var button = Add<Button_RacialAbility>();
+        button.BattleSystem = battle.gameObject;
+        button.ActiveObj = button.gameObject;
+        button.ButtonText = Add<Text>();
+        button.AbilityNum = 2;
+        button.AbilityNames = new[] { "Second Wind" };
+        button.AbilityPowerPointsRequired = new[] { required };
+        return button;
+    }
+
+    [Fact]
+    public void BaseAttacksFellTheEnemyAndTheRacialAbilityHealsForItsCost()
+    {
+        PlayerPrefs.SetFloat("Goblin", 2);
+        var battle = BuildBattle(Goblin());
+        var attack = Add<ClickOnBattle>();
+        attack.BaseAttk = true;
+        attack.BattleScript = battle.gameObject;
+        var tooDear = RacialButton(battle, 10);
+        var racial = RacialButton(battle, 5);
+        Begin();
+        Assert.Equal(100, battle.plyerHP);
+        Assert.Equal(30, battle.enemyHP);
+        Assert.True(battle.AllEnemyObjs[0].activeSelf);
+
+        battle.plyerHP = 80;
+        Frame();
+        Assert.Equal("Second Wind", racial.ButtonText.text);
+        tooDear.SendMessage("OnMouseOver");
+        Assert.False(battle.plyerIsUsingRacial);
+        Assert.True(tooDear.gameObject.activeSelf);
+
+        battle.maxTimer = 0.05f;
+        racial.SendMessage("OnMouseOver");
+        Assert.True(battle.plyerIsUsingRacial);
+        Assert.False(racial.gameObject.activeSelf);
+        Frame(3);
+        Assert.False(battle.plyerIsUsingRacial);
+        Assert.Equal(95, battle.plyerHP);
+        Assert.Equal(0, battle.currentPowerPoints);
+
+        for (var i = 0; i < 10 && Scene == ""; i++)
+        {
+            attack.SendMessage("OnMouseOver");
+            Frame();
+        }
+        Assert.True(battle.enemyHP <= 0);
+        Assert.Equal("Victory", Scene);
+        Assert.Equal(3, PlayerPrefs.GetFloat("Goblin"));
+    }
+}
