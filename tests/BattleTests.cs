@@ -83,13 +83,63 @@ public class BattleTests : HostTest
         Assert.Equal(95, battle.plyerHP);
         Assert.Equal(0, battle.currentPowerPoints);
 
-        for (var i = 0; i < 10 && Scene == ""; i++)
+        var attacks = 0;
+        for (; attacks < 10 && Scene == ""; attacks++)
         {
             attack.SendMessage("OnMouseOver");
             Frame();
         }
         Assert.True(battle.enemyHP <= 0);
+        Assert.Equal(5 * attacks, battle.currentPowerPoints);
         Assert.Equal("Victory", Scene);
         Assert.Equal(3, PlayerPrefs.GetFloat("Goblin"));
+    }
+
+    [Fact]
+    public void BaseAttackDoublesOnWeaknessAndTheEnemyCountersAboveTheHeroAgility()
+    {
+        var goblin = Goblin();
+        goblin.weakSlashingDMG = 1;
+        var battle = BuildBattle(goblin);
+        Begin();
+        battle.SendMessage("PlyerAttking_Base");
+        Frame();
+        Assert.Contains(battle.enemyHP, new[] { 30f - 16, 30f - 32 });
+        Assert.Equal(100, battle.plyerHP);
+
+        battle.AllEnemyStats[0].EnemyStatsHolder[0].AGI = 20;
+        battle.AllEnemyStats[0].EnemyStatsHolder[0].STR = 10;
+        battle.SendMessage("PlyerAttking_Base");
+        Frame();
+        Assert.Equal(100 - (1 + 10 - 2), battle.plyerHP);
+    }
+
+    [Fact]
+    public void RetreatEscapesToTheDungeonOrCostsHealth()
+    {
+        var battle = BuildBattle(Goblin());
+        Begin();
+        battle.EnemyAntiRetreat = 100;
+        battle.SendMessage("Retreat");
+        Assert.Equal(99, battle.plyerHP);
+        Assert.Equal("", Scene);
+
+        battle.EnemyAntiRetreat = 0;
+        battle.SendMessage("Retreat");
+        Assert.Equal("Dungeon_01", Scene);
+    }
+
+    [Fact]
+    public void LosingLoadsTheDeathLevelOrTheEnemysDefeatLevel()
+    {
+        var battle = BuildBattle(Goblin());
+        Begin();
+        battle.plyerHP = 0;
+        Frame();
+        Assert.Equal("GameOver", Scene);
+
+        battle.AllEnemyStats[0].EnemyStatsHolder[0].plyerdefeatlevel = "Captured";
+        Frame();
+        Assert.Equal("Captured", Scene);
     }
 }
