@@ -45,7 +45,7 @@ spear = PlayerPrefs.GetFloat("slayers-spear");
 if(useInn == other && !(funds < amount_funds[town_Id]))
 {
 funds -= amount_Inn[town_Id];
-PlayerPrefs.SetFloat("curPlyHealth", 1000);
+PlayerPrefs.SetFloat("curplayerHealth", 1000);
 }
 if(buyFood == other && !(funds < amount_funds[town_Id]))
 {
