@@ -106,9 +106,6 @@ public class NewConvo : MonoBehaviour
                             {
                                 taggedwords.taggedWord[currentTag].hasTagged = true;
                                 commandInput[currentTag] = 1;
-                                currentWord = 0;
-
-                                currentTag++;
                             }
 
                             if (i >= textInput.Length)
