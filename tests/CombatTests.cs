@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -59,12 +58,6 @@ public class CombatTests : HostTest
         combat.defeatLvls = new[] { "Defeat" };
         Begin();
         return combat;
-    }
-
-    void Until(Func<bool> done)
-    {
-        for (var i = 0; i < 200 && !done(); i++) Frame();
-        Assert.True(done());
     }
 
     void Press(string button)

@@ -1,4 +1,5 @@
 // The tests' host: does the engine's part for a scene built in code, one test at a time.
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -29,10 +30,12 @@ public abstract class HostTest
         return go.AddComponent<T>();
     }
 
+    // A scene load ends the message's round: the objects of the scene left behind get no more.
     protected void Send(string message)
     {
+        var loaded = Scene;
         foreach (var go in scene.ToArray())
-            if (go.activeSelf) go.SendMessage(message);
+            if (go.activeSelf && Scene == loaded) go.SendMessage(message);
     }
 
     protected void Begin()
@@ -50,5 +53,11 @@ public abstract class HostTest
             Input.keysReleased.Clear();
             Input.mouseReleased.Clear();
         }
+    }
+
+    protected void Until(Func<bool> done)
+    {
+        for (var i = 0; i < 200 && !done(); i++) Frame();
+        Assert.True(done());
     }
 }

@@ -84,7 +84,7 @@ public class ZONEMAP_TILES : MonoBehaviour
                 
                 if(isEncounter == true)
                 {
-                    EncounterNum = Random.RandomRange(0, Encounterlvls.Length - 1);
+                    EncounterNum = Random.RandomRange(0, Encounterlvls.Length);
                     Debug.Log(EncounterNum);
                     if (Encounterlvls[EncounterNum] != string.Empty)
                     {
