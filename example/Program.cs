@@ -28,7 +28,7 @@ battle.plyerHPText = MakeText("PlayerHP");
 battle.enemyHPText = MakeText("EnemyHP");
 battle.plyerPPText = MakeText("PlayerPP");
 battle.plyerPP2Text = MakeText("PlayerPP2");
-battle.BattleImage = MakeText("BattleImage").gameObject;
+battle.BattleImage = new GameObject("BattleImage");
 battle.BattleImage.AddComponent<RawImage>();
 battle.AllEnemyObjs = new[] { new GameObject("Goblin") };
 battle.AOE_EffectObj = new GameObject("AOE_Effect");
