@@ -50,7 +50,7 @@ public class ConvoTests : HostTest
         Release(KeyCode.Space);
         Frame(2);
         Assert.All(choices, c => Assert.True(c.gameObject.activeSelf));
-        Assert.Equal("Talk", choices[1].GetComponentInChildren<Text>().text);
+        Assert.Equal("Talk", choices[1].gameObject.GetComponentInChildren<Text>().text);
 
         choices[0].onClick.Invoke();
         Assert.Equal("You fight", convo.UItext.text);
