@@ -39,7 +39,7 @@ public class ConvoTests : HostTest
         var convo = Add<ConvoSystem>("Convo", "MainConvo");
         convo.UItext = Add<Text>();
         var choices = new[] { Choice(0, true), Choice(1, false), Choice(2, true) };
-        convo.convos = new[] { Part("Hello", choices, 1), Part("Again", choices, 1) };
+        convo.convos = new[] { Part("Hello", choices, 1), Part("Again", choices, 0) };
         Begin();
         Frame();
         Assert.Equal("Hello", convo.UItext.text);
@@ -52,24 +52,27 @@ public class ConvoTests : HostTest
         Assert.All(choices, c => Assert.True(c.gameObject.activeSelf));
         Assert.Equal("Talk", choices[1].gameObject.GetComponentInChildren<Text>().text);
 
-        choices[0].onClick.Invoke();
-        Assert.Equal("You fight", convo.UItext.text);
-        Release(KeyCode.Space);
-        Assert.Equal(3, PlayerPrefs.GetInt("courage"));
-        Frame();
-        Assert.Equal("Again", convo.UItext.text);
-
-        Release(KeyCode.Space);
-        Release(KeyCode.Space);
-        Frame();
         choices[1].onClick.Invoke();
-        Assert.False(convo.convos[1].afterChoice);
+        Assert.False(convo.convos[0].afterChoice);
         Input.mouseHeld.Add(0);
         choices[1].onClick.Invoke();
         Input.mouseHeld.Clear();
         Assert.Equal("You talk", convo.UItext.text);
         Release(KeyCode.Space);
         Assert.Equal(0.5f, PlayerPrefs.GetFloat("trust"));
+        Frame();
+        Assert.Equal("Again", convo.UItext.text);
+
+        // Conversation 1's choice 0 leads back to conversation 0's first line, not on through its old choice.
+        Release(KeyCode.Space);
+        Release(KeyCode.Space);
+        Frame();
+        choices[0].onClick.Invoke();
+        Assert.Equal("You fight", convo.UItext.text);
+        Release(KeyCode.Space);
+        Assert.Equal(3, PlayerPrefs.GetInt("courage"));
+        Frame();
+        Assert.Equal("Hello", convo.UItext.text);
 
         Release(KeyCode.Space);
         Release(KeyCode.Space);
@@ -160,6 +163,12 @@ public class ConvoTests : HostTest
         box.SetInt = true;
         box.prefsNameInt = new[] { "met" };
         box.prefsInt = new[] { 1 };
+        var note = Add<speechbox>();
+        note.hasImage = false;
+        note.convoText = Add<Text>();
+        note.convoTextBox = note.convoText.gameObject;
+        note.texts = new[] { "Ok" };
+        note.maxTimers = new[] { 0.01f };
         Begin();
         Frame();
         Input.mouseReleased.Add(0);
@@ -173,6 +182,7 @@ public class ConvoTests : HostTest
         Input.mouseReleased.Add(0);
         Frame();
         Frame(5);
+        Assert.False(note.convoTextBox.activeSelf);
         Assert.Equal("Bye", box.convoText.text);
         Assert.Same(box.images[1], icon.texture);
         Assert.Equal("", Scene);

@@ -174,7 +174,7 @@ public class ConvoSystem : MonoBehaviour
             }
 
             //too keep consistency, this as well
-            if (convos[convoNum].choiceChosen == 1)
+            else if (convos[convoNum].choiceChosen == 1)
             {
                 if (differentImages)
                 {
@@ -228,7 +228,7 @@ public class ConvoSystem : MonoBehaviour
                 }
             }
 
-            if (convos[convoNum].choiceChosen == 2)
+            else if (convos[convoNum].choiceChosen == 2)
             {
                 if (differentImages)
                 {

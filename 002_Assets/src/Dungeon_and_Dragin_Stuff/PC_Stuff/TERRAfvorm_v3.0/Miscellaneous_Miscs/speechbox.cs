@@ -44,6 +44,11 @@ public class speechbox : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
+        if (count > maxcount)
+        {
+            return;
+        }
+
         if (hasImage == true)
         {
             image = GameObject.FindGameObjectWithTag("ConvoIcon").GetComponent<RawImage>();
@@ -97,6 +102,10 @@ public class speechbox : MonoBehaviour {
                 }
                 
                 Application.LoadLevel(lvl);
+            }
+            else if (count == maxcount)
+            {
+                convoTextBox.SetActive(false);
             }
 
             count++;
