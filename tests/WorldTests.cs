@@ -61,6 +61,7 @@ public class WorldTests : HostTest
         Frame();
         Assert.Equal("Forest", PlayerPrefs.GetString("DungeonName"));
         Assert.Equal("Forest level", Scene);
+        Assert.Equal(1, PlayerPrefs.GetFloat("day"));
     }
 
     [Fact]
@@ -153,7 +154,8 @@ public class WorldTests : HostTest
         Assert.Equal(new Vector3(2, 6, 0), cam.transform.position);
         Input.touchDelta = new Vector2(-1000, 0);
         Frame();
-        Input.touchDelta = new Vector2(0, 0);
+        Assert.Equal(new Vector3(10, 6, 0), cam.transform.position);
+        Input.mouseHeld.Clear();
         Frame();
         Assert.Equal(new Vector3(10, 6, 0), cam.transform.position);
 

@@ -37,7 +37,6 @@ public class WCamMobile : MonoBehaviour
         {
             camera_position.x -= Input.GetTouch(0).deltaPosition.x * Time.deltaTime;
             camera_position.y -= Input.GetTouch(0).deltaPosition.y * Time.deltaTime;
-            gameObject.transform.position = camera_position;
         }
 
         if (hasBorders == true)
@@ -59,6 +58,8 @@ public class WCamMobile : MonoBehaviour
                 camera_position.y = maxY;
             }
         }
+
+        gameObject.transform.position = camera_position;
 
         if (viewsize > maxView)
         {

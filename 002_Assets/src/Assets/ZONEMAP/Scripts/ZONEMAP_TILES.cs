@@ -78,6 +78,7 @@ public class ZONEMAP_TILES : MonoBehaviour
             if (Input.GetMouseButtonUp(0))
             {
                 PlayerPrefs.SetString("curTileName", this.gameObject.name);
+                canMoveTo = false;
                 float _day = PlayerPrefs.GetFloat("day");
                 _day++;
                 PlayerPrefs.SetFloat("day", _day);
