@@ -54,9 +54,14 @@ public class ConvoTests : HostTest
 
         choices[1].onClick.Invoke();
         Assert.False(convo.convos[0].afterChoice);
-        Input.mouseHeld.Add(0);
+        var console = Console.Out;
+        var log = new System.IO.StringWriter();
+        Console.SetOut(log);
+        Input.mouseReleased.Add(0);
         choices[1].onClick.Invoke();
-        Input.mouseHeld.Clear();
+        Input.mouseReleased.Clear();
+        Console.SetOut(console);
+        Assert.Equal("Sent" + Environment.NewLine, log.ToString());
         Assert.Equal("You talk", convo.UItext.text);
         Release(KeyCode.Space);
         Assert.Equal(0.5f, PlayerPrefs.GetFloat("trust"));
@@ -147,6 +152,16 @@ public class ConvoTests : HostTest
         Assert.Equal("Pardon?", convo.AI_Text.text);
         Assert.Same(convo.error_response_image, convo.Toon.texture);
         Assert.Equal("what?", convo.log[2]);
+
+        // Past the length of the log, the context and the narrative, the talk goes on.
+        for (var turn = 3; turn < 5; turn++)
+        {
+            convo.input.text = "hello, bye";
+            Release(KeyCode.Return);
+            Frame(20);
+            Assert.Equal("Welcome back", convo.AI_Text.text);
+            Assert.Equal("hello, bye", convo.log[turn]);
+        }
     }
 
     [Fact]

@@ -19,6 +19,7 @@ public class ConvoButton : MonoBehaviour
     void Update()
     {
         btn = gameObject.GetComponent<Button>();
+        btn.onClick.RemoveListener(OnMouseOver);
         btn.onClick.AddListener(OnMouseOver);
 
         MainConvoScript = GameObject.FindGameObjectWithTag("MainConvo");
@@ -26,7 +27,7 @@ public class ConvoButton : MonoBehaviour
 
     private void OnMouseOver()
     {
-        if (Input.GetMouseButton(0))
+        if (Input.GetMouseButtonUp(0))
         {
             MainConvoScript.SendMessage("selectedChoice", selectedChoice);
             Debug.Log(("Sent"));

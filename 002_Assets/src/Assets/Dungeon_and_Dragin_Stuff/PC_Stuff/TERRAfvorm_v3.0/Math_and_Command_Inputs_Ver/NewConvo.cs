@@ -81,6 +81,7 @@ public class NewConvo : MonoBehaviour
 
                 stringLength = 0;
 
+                if (logNum >= log.Length) System.Array.Resize(ref log, logNum + 1);
                 log[logNum] = textInput;
                 logNum++;
 
@@ -149,8 +150,9 @@ public class NewConvo : MonoBehaviour
                             if (useScriptedResponse == true)
                             {
                                 CurResponse = All_responses.responses[q].Different_Response[CurResponseChoice];
-                                CurResponse += All_Narrative_Responses.All_Narratives[CurNarrative].Narrative_DialogueTree[NarrativeNum];
-                                maxString = All_responses.responses[q].Different_Response[CurResponseChoice].Length + All_Narrative_Responses.All_Narratives[CurNarrative].Narrative_DialogueTree[NarrativeNum].Length;
+                                string narrative = NarrativeNum < All_Narrative_Responses.All_Narratives[CurNarrative].Narrative_DialogueTree.Length ? All_Narrative_Responses.All_Narratives[CurNarrative].Narrative_DialogueTree[NarrativeNum] : string.Empty;
+                                CurResponse += narrative;
+                                maxString = All_responses.responses[q].Different_Response[CurResponseChoice].Length + narrative.Length;
 
                                 Toon.texture = All_responses.responses[q].image;
                             }
@@ -161,6 +163,7 @@ public class NewConvo : MonoBehaviour
 
                                 Toon.texture = default_image;
                             }
+                            if (convoNum >= convoContext.Length) System.Array.Resize(ref convoContext, convoNum + 1);
                             convoContext[convoNum] = CurResponse;
                             convoNum++;
                             NarrativeNum++;
