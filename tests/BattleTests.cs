@@ -115,6 +115,19 @@ public class BattleTests : HostTest
     }
 
     [Fact]
+    public void TheRacialAttackHurtsTheEnemyBeforeAnyBaseAttack()
+    {
+        PlayerPrefs.SetInt("RaceType", 5);
+        var battle = BuildBattle(Goblin());
+        battle.HAF_RacialsStarts = battle.HAF_RacialEnds = new[] { new Texture2D() };
+        battle.maxTimer = battle.maxTimer2 = 0.01f;
+        Begin();
+        battle.SendMessage("RACIAL_ABILITY", 1);
+        Until(() => !battle.plyerIsUsingRacial);
+        Assert.Equal(30 - 2 * (6 + 2), battle.enemyHP);
+    }
+
+    [Fact]
     public void RetreatEscapesToTheDungeonOrCostsHealth()
     {
         var battle = BuildBattle(Goblin());
@@ -135,8 +148,10 @@ public class BattleTests : HostTest
         var battle = BuildBattle(Goblin());
         Begin();
         battle.plyerHP = 0;
+        battle.enemyHP = 0;
         Frame();
         Assert.Equal("GameOver", Scene);
+        Assert.Equal(0, PlayerPrefs.GetFloat("Goblin"));
 
         battle.AllEnemyStats[0].EnemyStatsHolder[0].plyerdefeatlevel = "Captured";
         Frame();

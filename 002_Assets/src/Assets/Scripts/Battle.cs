@@ -268,7 +268,7 @@ public class Battle : MonoBehaviour
                 }
             }
 
-            Rolld20 = Random.Range(1, 20);
+            Rolld20 = Random.Range(1, 21);
 
             Debug.Log("enemyAttkRoll_" + (Rolld20 + AllEnemyStats[0].EnemyStatsHolder[enemyNum].AGI));
 
@@ -287,7 +287,7 @@ public class Battle : MonoBehaviour
 
             if (AllEnemyStats[0].EnemyStatsHolder[enemyNum].doesAOE_EFFect)
             {
-                Rolld20 = Random.Range(1, 20);
+                Rolld20 = Random.Range(1, 21);
 
                 if (Rolld20 + AllEnemyStats[0].EnemyStatsHolder[enemyNum].INT > 15)
                 {
@@ -365,6 +365,7 @@ public class Battle : MonoBehaviour
                 BattleImage.SetActive(false);
                 plyerIsUsingRacial = false;
                 currentPowerPoints -= ppcost;
+                plyerAttkDMG = plyerStrMod + plyerEquipAttkMod;
 
                 if (RaceType == 2 && RacialAbilityNum == 1)
                 {
@@ -391,7 +392,7 @@ public class Battle : MonoBehaviour
 
                 }
 
-                Rolld20 = Random.Range(1, 20);
+                Rolld20 = Random.Range(1, 21);
 
                 if (Rolld20 + AllEnemyStats[0].EnemyStatsHolder[enemyNum].AGI > plyerAgiMod)
                 {
@@ -405,7 +406,7 @@ public class Battle : MonoBehaviour
 
                 if (AllEnemyStats[0].EnemyStatsHolder[enemyNum].doesAOE_EFFect)
                 {
-                    Rolld20 = Random.Range(1, 20);
+                    Rolld20 = Random.Range(1, 21);
 
                     if (Rolld20 + AllEnemyStats[0].EnemyStatsHolder[enemyNum].INT > 15)
                     {
@@ -443,7 +444,7 @@ public class Battle : MonoBehaviour
             }
         }
 
-        if (enemyHP <= 0)
+        else if (enemyHP <= 0)
         {
             PlayerPrefs.SetFloat(enemyType, enemyTypeKillNum + 1);
 
@@ -466,7 +467,7 @@ public class Battle : MonoBehaviour
 
     void Retreat()
     {
-        Rolld20 = Random.Range(1, 20);
+        Rolld20 = Random.Range(1, 21);
 
         if(Rolld20 + plyerAgiMod >= EnemyAntiRetreat)
         {
