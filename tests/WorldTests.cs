@@ -149,6 +149,7 @@ public class WorldTests : HostTest
         Assert.Equal(new Vector3(3, 4, 0), cam.transform.position);
 
         Input.mouseHeld.Add(0);
+        Input.touchCount = 1;
         Input.touchDelta = new Vector2(10, -20);
         Frame();
         Assert.Equal(new Vector3(2, 6, 0), cam.transform.position);
@@ -156,9 +157,12 @@ public class WorldTests : HostTest
         Frame();
         Assert.Equal(new Vector3(10, 6, 0), cam.transform.position);
         Input.mouseHeld.Clear();
+        Input.touchCount = 0;
         Frame();
         Assert.Equal(new Vector3(10, 6, 0), cam.transform.position);
 
+        // The mouse held with no touch (a desktop): no pan, and the zoom goes on.
+        Input.mouseHeld.Add(0);
         Input.scrollWheel = 1;
         Frame();
         Assert.Equal(2, lens.orthographicSize);

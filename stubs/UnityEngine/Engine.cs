@@ -90,6 +90,7 @@ namespace UnityEngine
         public static Vector3 mousePosition;
         public static float scrollWheel;
         public static Vector2 touchDelta;
+        public static int touchCount;
 
         public static bool GetKey(KeyCode key) => keysHeld.Contains(key);
         public static bool GetKeyUp(KeyCode key) => keysReleased.Contains(key);
@@ -97,7 +98,9 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) => mouseHeld.Contains(button);
         public static bool GetMouseButtonUp(int button) => mouseReleased.Contains(button);
         public static float GetAxis(string axisName) => axisName == "Mouse ScrollWheel" ? scrollWheel : 0f;
-        public static Touch GetTouch(int index) => new Touch { deltaPosition = touchDelta };
+        // As in the engine, a touch that is not there throws.
+        public static Touch GetTouch(int index) =>
+            index < touchCount ? new Touch { deltaPosition = touchDelta } : throw new ArgumentException("Index out of bounds.");
 
         public static void ResetInputAxes()
         {
@@ -109,6 +112,7 @@ namespace UnityEngine
             mousePosition = default;
             scrollWheel = 0f;
             touchDelta = default;
+            touchCount = 0;
         }
     }
 }

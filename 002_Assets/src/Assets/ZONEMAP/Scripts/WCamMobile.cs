@@ -33,7 +33,7 @@ public class WCamMobile : MonoBehaviour
 
         viewsize -= Input.GetAxis("Mouse ScrollWheel") * viewspeed;
 
-        if (Input.GetMouseButton(0))
+        if (Input.GetMouseButton(0) && Input.touchCount > 0)
         {
             camera_position.x -= Input.GetTouch(0).deltaPosition.x * Time.deltaTime;
             camera_position.y -= Input.GetTouch(0).deltaPosition.y * Time.deltaTime;
