@@ -151,12 +151,14 @@ public class ExploreTests : HostTest
         var notBelow = Gate(g => { g.PrefName = "rank"; g.intNeeded = 3; g.isLesser = true; });
         var rich = Gate(g => { g.PrefName = "gold"; g.floatNeeded = 10; g.PlyPrefsInt = false; g.PlyPrefsFloat = true; });
         var poor = Gate(g => { g.PrefName = "gold"; g.floatNeeded = 11; g.PlyPrefsInt = false; g.PlyPrefsFloat = true; });
+        var funded = Gate(g => { g.PrefName = "gold"; g.fundsNeeded = 10; g.PlyPrefsInt = false; g.PlyPrefsFunds = true; });
+        var broke = Gate(g => { g.PrefName = "gold"; g.fundsNeeded = 11; g.PlyPrefsInt = false; g.PlyPrefsFunds = true; });
         var friend = Gate(g => { g.PrefName = "ally"; g.stringNeeded = "elves"; g.PlyPrefsInt = false; g.PlyPrefsString = true; });
         var stranger = Gate(g => { g.PrefName = "ally"; g.stringNeeded = "orcs"; g.PlyPrefsInt = false; g.PlyPrefsString = true; });
         Begin();
-        foreach (var shown in new[] { equal, atLeast, below, rich, friend })
+        foreach (var shown in new[] { equal, atLeast, below, rich, funded, friend })
             Assert.True(shown.allObjs[0].activeSelf);
-        foreach (var hidden in new[] { notEqual, notAtLeast, notBelow, poor, stranger })
+        foreach (var hidden in new[] { notEqual, notAtLeast, notBelow, poor, broke, stranger })
             Assert.False(hidden.allObjs[0].activeSelf);
         Assert.False(rich.allObjs2[0].activeSelf);
         Assert.False(friend.allObjs2[0].activeSelf);
@@ -185,7 +187,7 @@ public class ExploreTests : HostTest
         clock.allObjs[0].SetActive(false);
         Frame();
         var now = DateTime.Now;
-        Assert.Equal(now.Hour > 12 ? meridiem.PM : meridiem.AM, clock.DayState01);
+        Assert.Equal(now.Hour >= 12 ? meridiem.PM : meridiem.AM, clock.DayState01);
         Assert.EndsWith(" " + clock.DayState01, clock.time);
         Assert.StartsWith(now.Month + "/" + now.Day + " " + now.DayOfWeek + " -- ", clock.time);
         Assert.Equal(((int)now.DayOfWeek + 6) % 7, (int)clock.DayState00);

@@ -20,7 +20,7 @@ public class TimeActives : MonoBehaviour {
     void Update() {
         now = System.DateTime.Now;
 
-        if (now.Hour > 12)
+        if (now.Hour >= 12)
         {
             this.hour = now.Hour - 12;
             DayState01 = meridiem.PM;

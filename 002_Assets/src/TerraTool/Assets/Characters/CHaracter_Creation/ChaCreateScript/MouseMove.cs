@@ -75,6 +75,13 @@ public class MouseMove : MonoBehaviour
         RaceType = PlayerPrefs.GetInt("RaceType");
         ClassType = PlayerPrefs.GetInt("ClassType");
 
+        for (int i = 0; i < AllPlySpritesHolder.Length; i++)
+        {
+            if (i != RaceType)
+            {
+                AllPlySpritesHolder[i].SetActive(false);
+            }
+        }
         AllPlySpritesHolder[RaceType].SetActive(true);
         PlySprite = AllPlySpritesHolder[RaceType].GetComponent<SpriteRenderer>();
 

@@ -80,7 +80,7 @@ public class IntActives : MonoBehaviour
         }
 
 
-        if (PrefFloat >= floatNeeded && PlyPrefsFloat == true)
+        if (PrefFloat >= floatNeeded && PlyPrefsFloat == true || PrefFloat >= fundsNeeded && PlyPrefsFunds == true)
         {
             for (int i = 0; i < allObjs.Length; i++)
             {
