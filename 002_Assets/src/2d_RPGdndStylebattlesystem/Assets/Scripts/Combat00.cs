@@ -322,21 +322,21 @@ public class Combat00 : MonoBehaviour
                     turnTimer = 1f;
                 }
 
-                if (Input.GetKey(KeyCode.Q) && item00_count >= 1f)
+                if (Input.GetKey(KeyCode.Q) && item00_count >= 1f && choiceChosen == false)
                 {
                     choiceChosen = true;
                     turnTimer = 1f;
                     item00 = true;
                 }
 
-                if (Input.GetKey(KeyCode.W) && item01_count >= 1f)
+                if (Input.GetKey(KeyCode.W) && item01_count >= 1f && choiceChosen == false)
                 {
                     choiceChosen = true;
                     turnTimer = 1f;
                     item01 = true;
                 }
 
-                if (Input.GetKey(KeyCode.E) && item01_count >= 1f)
+                if (Input.GetKey(KeyCode.E) && item02_count >= 1f && choiceChosen == false)
                 {
                     choiceChosen = true;
                     turnTimer = 1f;
@@ -412,7 +412,7 @@ public class Combat00 : MonoBehaviour
 
                         if (item01_id == "potions")
                         {
-                            curplayerHealth += allPlyItem[0].allPlyItem[curPlyer].effectNum[0];
+                            curplayerHealth += allPlyItem[0].allPlyItem[curPlyer].effectNum[item01_Num];
                             battleImage.gameObject.SetActive(true);
                             resultAttk = true;
                             item01_count--;
@@ -421,7 +421,7 @@ public class Combat00 : MonoBehaviour
                         if (item01_id == "slayers-spear")
                         {
                             curenemyhealth -=
-                                allPlyItem[0].allPlyItem[curPlyer].effectNum[1];
+                                allPlyItem[0].allPlyItem[curPlyer].effectNum[item01_Num];
                             combatTimer = maxturnTimer;
                             activeImage = true;
                             item01_count--;
@@ -501,7 +501,7 @@ public class Combat00 : MonoBehaviour
 
                             if (fleeing2 < fleeing)
                             {
-                                PlayerPrefs.GetFloat("curplayerHealth", curplayerHealth);
+                                PlayerPrefs.SetFloat("curplayerHealth", curplayerHealth);
                                 SceneManager.LoadScene(victoryLvls[0]);
                             }
 
