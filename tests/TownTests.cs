@@ -46,6 +46,13 @@ public class TownTests : HostTest
         sell.SendMessage("OnMouseOver");
         Assert.Equal(35, PlayerPrefs.GetFloat("funds"));
         Assert.Equal(0, PlayerPrefs.GetFloat("food"));
+
+        // An inn dearer than the goods and than the funds: no rest.
+        inn.amount_Inn[1] = 40;
+        PlayerPrefs.SetFloat("curplayerHealth", 1);
+        inn.SendMessage("OnMouseOver");
+        Assert.Equal(35, PlayerPrefs.GetFloat("funds"));
+        Assert.Equal(1, PlayerPrefs.GetFloat("curplayerHealth"));
     }
 
     [Fact]

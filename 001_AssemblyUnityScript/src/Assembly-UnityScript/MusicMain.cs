@@ -72,7 +72,7 @@ restart = true;
 public virtual void restarts()
 {
 restart = true;
-setVolume = PlayerPrefs.GetFloat("setVolume");
-(((AudioSource) (GetComponent(typeof(AudioSource))))).volume = 1;
+setVolume = PlayerPrefs.GetFloat("setVolume", 1);
+(((AudioSource) (GetComponent(typeof(AudioSource))))).volume = setVolume;
 }
 }

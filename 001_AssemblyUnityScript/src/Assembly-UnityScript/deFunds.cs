@@ -42,7 +42,7 @@ var other = true;funds = PlayerPrefs.GetFloat("funds");
 food = PlayerPrefs.GetFloat("food");
 potions = PlayerPrefs.GetFloat("potions");
 spear = PlayerPrefs.GetFloat("slayers-spear");
-if(useInn == other && !(funds < amount_funds[town_Id]))
+if(useInn == other && !(funds < amount_Inn[town_Id]))
 {
 funds -= amount_Inn[town_Id];
 PlayerPrefs.SetFloat("curplayerHealth", 1000);
