@@ -10,19 +10,19 @@ public bool Skill_02;
 public bool Retreat;
 public virtual void OnMouseOver()
 {
-var other = true;if(BaseAttk == other)
+if(BaseAttk)
 {
 BattleScript.SendMessage("PlyerAttking_Base");
 }
-if(Retreat == other)
+if(Retreat)
 {
 BattleScript.SendMessage("Retreat");
 }
-if(Skill_01 == other)
+if(Skill_01)
 {
 BattleScript.SendMessage("SKILL_01");
 }
-if(Skill_02 == other)
+if(Skill_02)
 {
 BattleScript.SendMessage("SKILL_02");
 }

@@ -24,14 +24,14 @@ public virtual void Start()
 }
 public virtual void Update()
 {
-var other = true;timer -= Time.deltaTime;
+timer -= Time.deltaTime;
 if(!(timer > 0))
 {
 timer = 0;
 }
 
 AudioSource audio = GetComponent<AudioSource>();
-if(restart == other)
+if(restart)
 {
 audio.clip = music[((int)(musicNum))];
 if(!noMusic)
@@ -49,7 +49,7 @@ noMusic = true;
 timer = 0.1f;
 }
 
-if(Input.GetKeyUp(KeyCode.M) && noMusic == other && !(timer > 0))
+if(Input.GetKeyUp(KeyCode.M) && noMusic && !(timer > 0))
 {
 audio.Play();
 Debug.Log("Playing Music");

@@ -13,9 +13,9 @@ MusicMain.SendMessage("changeClip", musicNum);
 }
 public virtual void Start()
 {
-var other = true;MusicMain = GameObject.FindWithTag("MusicMain");
+MusicMain = GameObject.FindWithTag("MusicMain");
 MusicMain.SendMessage("changeClip", musicNum);
-if(restart == other)
+if(restart)
 {
 MusicMain.SendMessage("restarts");
 }

@@ -35,19 +35,19 @@ savelevel = PlayerPrefs.GetString("DungeonName");
 }
 public virtual void OnMouseOver()
 {
-var other = true;if(quit != other && loadlevel == other)
+if(!quit && loadlevel)
 {
 Application.LoadLevel(lvl);
 }
-if(quit == other)
+if(quit)
 {
 Application.Quit();
 }
-if(loadFile == other)
+if(loadFile)
 {
 Application.LoadLevel(savelevel);
 }
-if(cc == other)
+if(cc)
 {
 PlayerPrefs.SetInt("ClassType", 0);
 PlayerPrefs.SetFloat("plyerHP", cc_setHP);
@@ -60,7 +60,7 @@ PlayerPrefs.SetFloat("equipDefMod", cc_setEquipDefMod);
 PlayerPrefs.SetFloat("equipCONMod", cc_setplyerEquipCONMod);
 }
 
-if(setActive == other)
+if(setActive)
 {
 var i = 0;for(; i < activeObjs.Length; i++)
 {
@@ -72,7 +72,7 @@ if(i > activeObjs.Length)
 i = 0;
 }
 }
-if(setInactive == other)
+if(setInactive)
 {
 var j = 0;for(; j < inactiveObjs.Length; j++)
 {
@@ -84,7 +84,7 @@ if(j > inactiveObjs.Length)
 j = 0;
 }
 }
-if(setPlyerPrefsInt == other)
+if(setPlyerPrefsInt)
 {
 var k = 0;for(; k < plyerPrefsName.Length; k++)
 {
@@ -96,7 +96,7 @@ if(k > plyerPrefsName.Length)
 k = 0;
 }
 }
-if(setPlyerPrefsFloat == other)
+if(setPlyerPrefsFloat)
 {
 var l = 0;for(; l < plyerPrefsName.Length; l++)
 {
