@@ -13,7 +13,7 @@ public virtual void Start()
 public virtual void Update()
 {
 MainConvoScript = GameObject.FindGameObjectWithTag("MainConvo");
-btn = ((UnityEngine.UI.Button) (gameObject.GetComponent(typeof(UnityEngine.UI.Button))));
+btn = gameObject.GetComponent<UnityEngine.UI.Button>();
 btn.onClick.RemoveListener(OnMouseOver);
 btn.onClick.AddListener(OnMouseOver);
 }

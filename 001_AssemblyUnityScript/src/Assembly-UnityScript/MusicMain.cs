@@ -33,7 +33,7 @@ timer = 0;
 AudioSource audio = GetComponent<AudioSource>();
 if(restart)
 {
-audio.clip = music[((int)(musicNum))];
+audio.clip = music[(int)musicNum];
 if(!noMusic)
 {
 audio.Play();
@@ -63,7 +63,7 @@ if(musicNum != other)
 {
 AudioSource audio = GetComponent<AudioSource>();
 audio.Stop();
-audio.clip = music[((int)(musicNum))];
+audio.clip = music[(int)musicNum];
 audio.Play();
 musicNum = other;
 restart = true;
@@ -73,6 +73,6 @@ public virtual void restarts()
 {
 restart = true;
 setVolume = PlayerPrefs.GetFloat("setVolume", 1);
-(((AudioSource) (GetComponent(typeof(AudioSource))))).volume = setVolume;
+GetComponent<AudioSource>().volume = setVolume;
 }
 }
