@@ -57,15 +57,15 @@ noMusic = false;
 timer = 0.1f;
 }
 }
-public virtual void changeClip(float other)
+public virtual void changeClip(float clipNum)
 {
-if(musicNum != other)
+if(musicNum != clipNum)
 {
 AudioSource audio = GetComponent<AudioSource>();
 audio.Stop();
 audio.clip = music[(int)musicNum];
 audio.Play();
-musicNum = other;
+musicNum = clipNum;
 restart = true;
 }
 }

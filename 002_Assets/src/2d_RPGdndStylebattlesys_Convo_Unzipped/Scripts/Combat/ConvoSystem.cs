@@ -283,9 +283,9 @@ public class ConvoSystem : MonoBehaviour
         }
     }
 
-    private void selectedChoice(int other)
+    private void selectedChoice(int choice)
     {
-        convos[convoNum].choiceChosen = other;
+        convos[convoNum].choiceChosen = choice;
         convos[convoNum].afterChoice = true;
         convos[convoNum].choicesActive = false;
        

@@ -228,8 +228,8 @@ public class MouseMove : MonoBehaviour
             rigi.velocity = new Vector2(0, 0);
         }
     }
-    void currentEnemy(GameObject other)
+    void currentEnemy(GameObject enemy)
     {
-        currentEnemyr = other;
+        currentEnemyr = enemy;
     }
 }
