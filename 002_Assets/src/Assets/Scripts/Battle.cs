@@ -274,7 +274,7 @@ public class Battle : MonoBehaviour
 
             if (Rolld20 + AllEnemyStats[0].EnemyStatsHolder[enemyNum].AGI > plyerAgiMod)
             {
-                EnemyPhyAttk = Random.Range(1, EnemyPhyAttk = AllEnemyStats[0].EnemyStatsHolder[enemyNum].EnemyDMG) + AllEnemyStats[0].EnemyStatsHolder[enemyNum].STR;
+                EnemyPhyAttk = Random.Range(1, AllEnemyStats[0].EnemyStatsHolder[enemyNum].EnemyDMG) + AllEnemyStats[0].EnemyStatsHolder[enemyNum].STR;
                 Debug.Log("enemyDMG_" + EnemyPhyAttk);
 
                 if (EnemyPhyAttk - plyerConMod >= 0)
@@ -396,7 +396,7 @@ public class Battle : MonoBehaviour
 
                 if (Rolld20 + AllEnemyStats[0].EnemyStatsHolder[enemyNum].AGI > plyerAgiMod)
                 {
-                    EnemyPhyAttk = Random.Range(1, EnemyPhyAttk = AllEnemyStats[0].EnemyStatsHolder[enemyNum].EnemyDMG);
+                    EnemyPhyAttk = Random.Range(1, AllEnemyStats[0].EnemyStatsHolder[enemyNum].EnemyDMG);
 
                     if (EnemyPhyAttk - (plyerConMod + plyerEquipCONMod) >= 0)
                     {

@@ -30,7 +30,7 @@ public class ConvoButton : MonoBehaviour
         if (Input.GetMouseButtonUp(0))
         {
             MainConvoScript.SendMessage("selectedChoice", selectedChoice);
-            Debug.Log(("Sent"));
+            Debug.Log("Sent");
         }
     }
 }

@@ -13,7 +13,7 @@ public class RandomTriggerEncounter : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        encounterNum = Random.Range(0, encounters.Length - 0);
+        encounterNum = Random.Range(0, encounters.Length);
         player = GameObject.FindGameObjectWithTag("Player");
     }
 
@@ -41,7 +41,7 @@ public class RandomTriggerEncounter : MonoBehaviour
                 active = true;
             }
             timer = maxTimer;
-            encounterNum = Random.Range(0, encounters.Length - 0);
+            encounterNum = Random.Range(0, encounters.Length);
         }
     }
 }
