@@ -42,13 +42,3 @@ namespace UnityEngine.Events
         }
     }
 }
-
-namespace UnityEngine.Serialization
-{
-    public class FormerlySerializedAsAttribute : System.Attribute
-    {
-        public FormerlySerializedAsAttribute(string oldName)
-        {
-        }
-    }
-}
