@@ -1,4 +1,4 @@
-// The example: does the engine's part for one scene, the D&D battle (job B1), and plays it to its end.
+// The example: does the engine's part for one scene, the D&D battle, and plays it to its end.
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// B1: the D&D battle (Battle, ClickOnBattle, Button_RacialAbility, with the character from OnClick's cc).
+// The D&D battle (Battle, ClickOnBattle, Button_RacialAbility, with the character from OnClick's cc).
 public class BattleTests : HostTest
 {
     Battle BuildBattle(BattleEnemyStats.data enemy)

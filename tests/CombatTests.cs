@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// B2: turn-based combat (Combat00), one enemy that hits for 10.
+// Turn-based combat (Combat00), one enemy that hits for 10.
 public class CombatTests : HostTest
 {
     Combat00 combat;

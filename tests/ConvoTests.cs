@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// C1: branching conversation (ConvoSystem with Convobutton and ConvoButton); C2: ConvoCam; C3: NewConvo; C4: speechbox.
+// The branching conversation (ConvoSystem with Convobutton and ConvoButton), ConvoCam, NewConvo and speechbox.
 public class ConvoTests : HostTest
 {
     void Release(KeyCode key)

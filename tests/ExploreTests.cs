@@ -3,8 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// E1 MouseMove, E2 WCam, E3 Trigger2D, E4 Trig_Vaccum, E5 RandomTriggerEncounter, E6 DungeonLockedRoom,
-// E7 IntActives, E8 SetJntBoolFloat, E9 TimeActives.
+// MouseMove, WCam, Trigger2D, Trig_Vaccum, RandomTriggerEncounter, DungeonLockedRoom,
+// IntActives, SetJntBoolFloat, TimeActives.
 public class ExploreTests : HostTest
 {
     GameObject Player()

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// M1: the menu button (OnClick); M2: the race biography (CC_Select01); M3: the custom EXE (ModifyCustomEXE).
+// The menu button (OnClick), the race biography (CC_Select01) and the custom EXE (ModifyCustomEXE).
 public class MenuTests : HostTest
 {
     [Fact]

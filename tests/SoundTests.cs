@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// U1: background music (MusicMain with a scene's MusicSub); U2: ambient sounds (PlayRandom).
+// Background music (MusicMain with a scene's MusicSub) and ambient sounds (PlayRandom).
 public class SoundTests : HostTest
 {
     [Fact]

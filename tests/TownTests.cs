@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// T1: the town shop (deFunds) and T2: the tavern board (Trade_Tavern), priced by the town of "curTileName".
+// The town shop (deFunds) and the tavern board (Trade_Tavern), priced by the town of "curTileName".
 public class TownTests : HostTest
 {
     deFunds Shop()

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// W1: zone-map travel (ZONEMAP_TILES, ZONEMAP_PLAYER, ZONEMAP); W2: ZONEMAP_ROAMINGBOSS; W3: ZMAPplyer; W4: DATE_Text; W5: WCamMobile.
+// Zone-map travel (ZONEMAP_TILES, ZONEMAP_PLAYER, ZONEMAP), ZONEMAP_ROAMINGBOSS, ZMAPplyer, DATE_Text and WCamMobile.
 public class WorldTests : HostTest
 {
     // The main camera at the origin: 60 screen pixels to a world unit, the screen centre at (400, 300).
