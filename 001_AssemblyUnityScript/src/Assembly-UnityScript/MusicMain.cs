@@ -7,14 +7,10 @@ public bool restart;
 public float musicNum;
 public AudioClip[] music;
 public bool noMusic;
-public bool setVolumes;
+public bool setVolumes = true;
 public float volume;
 public float setVolume;
 public float timer;
-public MusicMain()
-{
-setVolumes = true;
-}
 public virtual void Awake()
 {
 DontDestroyOnLoad(gameObject);
@@ -25,7 +21,7 @@ public virtual void Start()
 public virtual void Update()
 {
 timer -= Time.deltaTime;
-if(!(timer > 0))
+if(timer <= 0)
 {
 timer = 0;
 }
@@ -41,7 +37,7 @@ audio.Play();
 
 restart = false;
 }
-if(Input.GetKeyUp(KeyCode.M) && !noMusic && !(timer > 0))
+if(Input.GetKeyUp(KeyCode.M) && !noMusic && timer <= 0)
 {
 audio.Stop();
 Debug.Log("Stopping music");
@@ -49,7 +45,7 @@ noMusic = true;
 timer = 0.1f;
 }
 
-if(Input.GetKeyUp(KeyCode.M) && noMusic && !(timer > 0))
+if(Input.GetKeyUp(KeyCode.M) && noMusic && timer <= 0)
 {
 audio.Play();
 Debug.Log("Playing Music");

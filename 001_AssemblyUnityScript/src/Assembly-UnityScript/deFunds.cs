@@ -42,27 +42,27 @@ funds = PlayerPrefs.GetFloat("funds");
 food = PlayerPrefs.GetFloat("food");
 potions = PlayerPrefs.GetFloat("potions");
 spear = PlayerPrefs.GetFloat("slayers-spear");
-if(useInn && !(funds < amount_Inn[town_Id]))
+if(useInn && funds >= amount_Inn[town_Id])
 {
 funds -= amount_Inn[town_Id];
 PlayerPrefs.SetFloat("curplayerHealth", 1000);
 }
-if(buyFood && !(funds < amount_funds[town_Id]))
+if(buyFood && funds >= amount_funds[town_Id])
 {
 funds -= amount_funds[town_Id];
 food += amount1_food[town_Id];
 }
-if(buyPotions && !(funds < amount_funds[town_Id]))
+if(buyPotions && funds >= amount_funds[town_Id])
 {
 funds -= amount_funds[town_Id];
 potions += amount_potions[town_Id];
 }
-if(SellFood && !(food < amount1_food[town_Id]))
+if(SellFood && food >= amount1_food[town_Id])
 {
 funds += amount_funds[town_Id];
 food -= amount1_food[town_Id];
 }
-if(buySpear && !(funds < amount_funds[town_Id]))
+if(buySpear && funds >= amount_funds[town_Id])
 {
 funds -= amount_funds[town_Id];
 spear += amount_spear[town_Id];
