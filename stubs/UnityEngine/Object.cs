@@ -51,7 +51,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
-
         public T GetComponentInChildren<T>()
         {
             var own = GetComponent<T>();
